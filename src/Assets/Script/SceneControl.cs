@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class SceneControl : MonoBehaviour 
 {
@@ -57,5 +58,11 @@ public class SceneControl : MonoBehaviour
 				EasySDK.CallExit();
 			} 
 		}
+	}
+
+	IEnumerator resetTimes ()
+	{
+		yield return new WaitForSeconds(2f);
+		waittime = 0;
 	}
 }
