@@ -1,6 +1,6 @@
-// The start: does the host's part of the scene SHOOT. It builds the scene's objects with their scripts'
-// fields set (art and sounds are blank placeholders) and plays it from typed commands.
+// The start: builds the scene SHOOT in code, as the host would load it, and plays it from typed commands.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public class Shoot
@@ -127,14 +127,8 @@ public class Shoot
 
 	static void Show ()
 	{
-		foreach (GameObject g in Player.Scene ())
-			if (g.activeInHierarchy)
-			{
-				tk2dTextMesh text = g.GetComponent<tk2dTextMesh> ();
-				tk2dSlicedSprite sprite = g.GetComponent<tk2dSlicedSprite> ();
-				tk2dSpriteAnimator anim = g.GetComponent<tk2dSpriteAnimator> ();
-				Console.WriteLine ("  {0} ({1:0.##}, {2:0.##}){3}{4}{5}", g.name, g.transform.position.x, g.transform.position.y, text ? " \"" + text.text + "\"" : "", sprite ? " " + sprite.spriteName : "", anim && anim.clip != null ? " playing " + anim.clip : "");
-			}
+		foreach (GameObject g in Player.Scene ().Where (g => g.activeInHierarchy))
+			Console.WriteLine ("  {0} ({1:0.##}, {2:0.##}) {3}{4}{5}", g.name, g.transform.position.x, g.transform.position.y, g.GetComponent<tk2dTextMesh> ()?.text, g.GetComponent<tk2dSlicedSprite> ()?.spriteName, g.GetComponent<tk2dSpriteAnimator> ()?.clip);
 	}
 
 	public static void Begin ()

@@ -35,14 +35,9 @@ namespace UnityEngine
 		}
 		public static void Destroy (Object o)
 		{
-			Component c = o as Component;
-			if (c != null)
-			{
-				c.gameObject.components.Remove (c);
-				return;
-			}
-			Player.roots.Remove ((GameObject)o);
-			((GameObject)o).Refresh ();
+			GameObject g = (GameObject)o;
+			Player.roots.Remove (g);
+			g.Refresh ();
 		}
 	}
 
@@ -102,7 +97,6 @@ namespace UnityEngine
 		internal GameObject Copy (Transform parent)
 		{
 			GameObject g = new GameObject (parent == null ? name + "(Clone)" : name);
-			g.tag = tag;
 			g.activeSelf = activeSelf;
 			g.transform.localPosition = transform.localPosition;
 			g.components.AddRange (components.Skip (1).Select (c => c.Copy (g)));
@@ -112,11 +106,9 @@ namespace UnityEngine
 				t.gameObject.Copy (g.transform);
 			return g;
 		}
-		internal void Tree (List<GameObject> all)
+		internal IEnumerable<GameObject> Tree ()
 		{
-			all.Add (this);
-			foreach (Transform t in transform)
-				t.gameObject.Tree (all);
+			return transform.Cast<Transform> ().SelectMany (t => t.gameObject.Tree ()).Prepend (this);
 		}
 	}
 
@@ -163,12 +155,11 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DoNotWrapExceptions;
 		internal bool awoken, started;
 		internal object Send (string message, params object[] args)
 		{
-			MethodInfo m = GetType ().GetMethod (message, Flags);
-			return m == null ? null : m.Invoke (this, Flags, null, args, null);
+			MethodInfo m = GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			return m == null ? null : m.Invoke (this, args);
 		}
 		public void StartCoroutine (string methodName)
 		{
@@ -322,10 +313,7 @@ namespace UnityEngine
 
 		public static List<GameObject> Scene ()
 		{
-			List<GameObject> all = new List<GameObject> ();
-			foreach (GameObject g in roots)
-				g.Tree (all);
-			return all;
+			return roots.SelectMany (g => g.Tree ()).ToList ();
 		}
 
 		static IEnumerable<BoxCollider2D> Boxes ()
@@ -350,18 +338,12 @@ namespace UnityEngine
 				if (routines.Contains (r) && r.at <= frame)
 					Step (r);
 			List<BoxCollider2D> boxes = Boxes ().ToList ();
-			for (int i = 0; i < boxes.Count; i++)
-				for (int j = i + 1; j < boxes.Count; j++)
-				{
-					BoxCollider2D a = boxes[i], b = boxes[j];
-					if (!a.Overlaps (b.transform.position, b.size))
+			foreach (BoxCollider2D a in boxes)
+				foreach (BoxCollider2D b in boxes)
+					if (a == b || !a.Overlaps (b.transform.position, b.size))
 						touching.Remove ((a, b));
 					else if (touching.Add ((a, b)))
-					{
 						a.gameObject.Send ("OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
-						b.gameObject.Send ("OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
-					}
-				}
 			if (level == null)
 				return;
 			foreach (GameObject g in roots.ToList ())

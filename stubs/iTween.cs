@@ -1,6 +1,7 @@
 // Stand-in for iTween: each tween is a component on the object it moves, updated every frame until its time is up.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -8,7 +9,7 @@ public class iTween : MonoBehaviour
 	string kind;
 	float time, t;
 	List<Vector3> path;
-	Vector3 from, to, shake;
+	Vector3 amount, shake;
 
 	public static Hashtable Hash (params object[] args)
 	{
@@ -36,14 +37,12 @@ public class iTween : MonoBehaviour
 
 	public static void ScaleTo (GameObject target, Vector3 scale, float time)
 	{
-		iTween i = Add (target, "scale", time);
-		i.from = target.transform.localScale;
-		i.to = scale;
+		Add (target, "scale", time).path = new List<Vector3> { target.transform.localScale, scale };
 	}
 
 	public static void ShakePosition (GameObject target, Vector3 amount, float time)
 	{
-		Add (target, "shake", time).to = amount;
+		Add (target, "shake", time).amount = amount;
 	}
 
 	public static void ShakePosition (GameObject target, Hashtable args)
@@ -65,33 +64,24 @@ public class iTween : MonoBehaviour
 		if (kind == "move")
 			transform.position = transform.position + At (t / time) - At (f);
 		else if (kind == "scale")
-			transform.localScale = from + (to - from) * (t / time);
+			transform.localScale = At (t / time);
 		else
 		{
-			Vector3 r = t < time ? new Vector3 (Random.Range (-to.x, to.x), Random.Range (-to.y, to.y), 0) : new Vector3 ();
+			Vector3 r = t < time ? new Vector3 (Random.Range (-amount.x, amount.x), Random.Range (-amount.y, amount.y), 0) : new Vector3 ();
 			transform.position = transform.position + r - shake;
 			shake = r;
 		}
 		if (t >= time)
-			Destroy (this);
+			gameObject.components.Remove (this);
 	}
 }
 
 public class iTweenPath : MonoBehaviour
 {
-	static Dictionary<string, iTweenPath> paths = new Dictionary<string, iTweenPath> ();
 	public string pathName;
 	public Vector3[] nodes;
-	void OnEnable ()
-	{
-		paths[pathName] = this;
-	}
-	void OnDisable ()
-	{
-		paths.Remove (pathName);
-	}
 	public static Vector3[] GetPath (string requestedName)
 	{
-		return paths[requestedName].nodes;
+		return Player.Scene ().Where (g => g.on).SelectMany (g => g.components).OfType<iTweenPath> ().First (p => p.pathName == requestedName).nodes;
 	}
 }
