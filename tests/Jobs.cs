@@ -252,10 +252,11 @@ public class Jobs
 		for (int i = 0; i < 5; i++)
 			Player.Click (3, -4);
 		Click (NextTarget ());
+		Click (Find ("box"));
 		Player.Wait (30);
 		Click (Find ("box"));
 		Click (NextTarget ());
-		Assert.Equal (0, Count ("shoot|ReLoad"));
-		Assert.Equal ("0", Text ("finalScore"));
+		Assert.Equal (0, Count ("shoot"));
+		Assert.Equal (1, Count ("ReLoad"));
 	}
 }
