@@ -13,11 +13,10 @@ public class Gameover : MonoBehaviour
 	{
 		iTween.MoveTo (gameObject, iTween.Hash("path", iTweenPath.GetPath ("over1")));
 		//高分榜得分保持
-		List<int> high1 = new List<int>();
-		high1.Add(PlayerPrefs.GetInt("top1"));
-		high1.Add(PlayerPrefs.GetInt("top2"));
-		high1.Add(PlayerPrefs.GetInt("top3"));
-		high = high1;
+		high = new List<int>();
+		high.Add(PlayerPrefs.GetInt("top1"));
+		high.Add(PlayerPrefs.GetInt("top2"));
+		high.Add(PlayerPrefs.GetInt("top3"));
 	}
 	void OnEnable()
 	{
@@ -38,7 +37,7 @@ public class Gameover : MonoBehaviour
 	void Update ()
 	{
 		finalScore.text = "" + Target.score;
-		while (Timebar.istimeover == transform)
+		while (Timebar.istimeover)
 		{
 			if (i>=1)
 			{

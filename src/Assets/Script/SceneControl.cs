@@ -39,7 +39,7 @@ public class SceneControl : MonoBehaviour
 	{
 		if (Timebar.istimeover) 
 		{
-			GameOver.gameObject.SetActive(true);
+			GameOver.SetActive(true);
 
 		}
 

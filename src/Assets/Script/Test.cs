@@ -30,11 +30,11 @@ public class Test : MonoBehaviour
 	{
 		if (AudioListener.volume == 1)
 		{
-			soundimange.GetComponent<tk2dSlicedSprite>().SetSprite("暂停-2");
+			soundimange.SetSprite("暂停-2");
 			AudioListener.volume = 0;
 		} else  
 		{
-			soundimange.GetComponent<tk2dSlicedSprite>().SetSprite("暂停-1");
+			soundimange.SetSprite("暂停-1");
 			AudioListener.volume = 1;
 		}
 
