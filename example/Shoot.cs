@@ -73,13 +73,10 @@ public class Shoot
 		fog.activeSelf = false;
 		fog.AddComponent<tk2dSpriteAnimator> ();
 		GameObject box = Make ("box", -8, -4, scene, 2);
-		Box reload = box.AddComponent<Box> ();
-		reload.zz = box;
-		reload.ReLoad = Clip ("ReLoad");
+		box.AddComponent<Box> ().ReLoad = Clip ("ReLoad");
 		box.AddComponent<ReLoad> ();
 		Make ("clock", -7, 5.5f, scene, 1).tag = "colck";
-		GameObject bar = Make ("timebar", 8, 5.5f, scene, 2);
-		bar.AddComponent<Timebar> ().bar = bar;
+		Make ("timebar", 8, 5.5f, scene, 2).AddComponent<Timebar> ();
 
 		GameObject target = Make ("Target", 0, 0, null, 2);
 		Player.roots.Remove (target);

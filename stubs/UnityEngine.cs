@@ -25,7 +25,6 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
-		public static implicit operator bool (Object o) { return (object)o != null; }
 		public static Object Instantiate (Object original)
 		{
 			GameObject g = ((GameObject)original).Copy (null);
@@ -53,7 +52,6 @@ namespace UnityEngine
 			this.name = name;
 			transform = AddComponent<Transform> ();
 		}
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null ? Player.roots.Contains (this) : transform.parent.gameObject.activeInHierarchy); } }
 		public T AddComponent<T> () where T : Component, new ()
 		{
@@ -318,7 +316,7 @@ namespace UnityEngine
 
 		static IEnumerable<BoxCollider2D> Boxes ()
 		{
-			return Scene ().Where (g => g.on).Select (g => g.GetComponent<BoxCollider2D> ()).Where (b => b);
+			return Scene ().Where (g => g.on).Select (g => g.GetComponent<BoxCollider2D> ()).Where (b => b != null);
 		}
 
 		public static void Frame ()
