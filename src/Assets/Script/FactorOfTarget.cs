@@ -10,53 +10,53 @@ public class FactorOfTarget : MonoBehaviour
 	public GameObject four;
 	public GameObject five;
 	public GameObject six;
-	private int tt;
+	private int last;
 	void Start () 
 	{
-		StartCoroutine("TargetCreat");
+		StartCoroutine("CreateTargets");
 	}
 
 	void Update () {
 	
 	}
 
-	IEnumerator TargetCreat() 
+	IEnumerator CreateTargets() 
 	{
 		yield return new WaitForSeconds(0.5f);
 		while (true)
 		{
 			//1
 			GameObject a1 = Instantiate(Target) as GameObject;
-			int aa = Random.Range(1,7);
-			if ((aa == 1) && (aa != tt ))
+			int spot1 = Random.Range(1,7);
+			if ((spot1 == 1) && (spot1 != last ))
 			{
 				a1.transform.position = one.transform.position;
-				tt = aa;
+				last = spot1;
 			}
-			else if ((aa == 2) && (aa != tt))
+			else if ((spot1 == 2) && (spot1 != last))
 			{
 				a1.transform.position = two.transform.position;
-				tt = aa;
+				last = spot1;
 			}
-			else if ((aa == 3) && (aa != tt))
+			else if ((spot1 == 3) && (spot1 != last))
 			{
 				a1.transform.position = three.transform.position;
-				tt = aa;
+				last = spot1;
 			} 
-			else if ((aa == 4) && (aa != tt))
+			else if ((spot1 == 4) && (spot1 != last))
 			{
 				a1.transform.position = four.transform.position;
-				tt = aa;
+				last = spot1;
 			}
-			else if ((aa == 5) && (aa != tt))
+			else if ((spot1 == 5) && (spot1 != last))
 			{
 				a1.transform.position = five.transform.position;
-				tt = aa;
+				last = spot1;
 			}
-			else if ((aa == 6) && (aa != tt))
+			else if ((spot1 == 6) && (spot1 != last))
 			{
 				a1.transform.position = six.transform.position;
-				tt = aa;
+				last = spot1;
 			}
 			else 
 			{
@@ -67,36 +67,36 @@ public class FactorOfTarget : MonoBehaviour
 
 			//2
 			GameObject a2 = Instantiate(Target) as GameObject;
-			int bb = Random.Range(1,7);
-			if ((bb == 1) && (bb != aa ) && (bb != tt))
+			int spot2 = Random.Range(1,7);
+			if ((spot2 == 1) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = one.transform.position;
-				tt = bb;
+				last = spot2;
 			}
-			else if ((bb == 2) && (bb != aa ) && (bb != tt))
+			else if ((spot2 == 2) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = two.transform.position;
-				tt = bb;
+				last = spot2;
 			}
-			else if ((bb == 3) && (bb != aa ) && (bb != tt))
+			else if ((spot2 == 3) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = three.transform.position;
-				tt = bb;
+				last = spot2;
 			} 
-			else if ((bb == 4) && (bb != aa ) && (bb != tt))
+			else if ((spot2 == 4) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = four.transform.position;
-				tt = bb;
+				last = spot2;
 			}
-			else if ((bb == 5) && (bb != aa ) && (bb != tt))
+			else if ((spot2 == 5) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = five.transform.position;
-				tt = bb;
+				last = spot2;
 			}
-			else if ((bb == 6) && (bb != aa ) && (bb != tt))
+			else if ((spot2 == 6) && (spot2 != spot1 ) && (spot2 != last))
 			{
 				a2.transform.position = six.transform.position;
-				tt = bb;
+				last = spot2;
 			}
 			else 
 			{
@@ -107,36 +107,36 @@ public class FactorOfTarget : MonoBehaviour
 
 			//3
 			GameObject a3 = Instantiate(Target) as GameObject;
-			int cc = Random.Range(1,7);
-			if ((cc == 1) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			int spot3 = Random.Range(1,7);
+			if ((spot3 == 1) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = one.transform.position;
-				tt = cc;
+				last = spot3;
 			}
-			else if ((cc == 2) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			else if ((spot3 == 2) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = two.transform.position;
-				tt = cc;
+				last = spot3;
 			}
-			else if ((cc == 3) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			else if ((spot3 == 3) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = three.transform.position;
-				tt = cc;
+				last = spot3;
 			} 
-			else if ((cc == 4) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			else if ((spot3 == 4) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = four.transform.position;
-				tt = cc;
+				last = spot3;
 			}
-			else if ((cc == 5) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			else if ((spot3 == 5) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = five.transform.position;
-				tt = cc;
+				last = spot3;
 			}
-			else if ((cc == 6) && (cc != bb ) && (cc != aa ) && (cc != tt))
+			else if ((spot3 == 6) && (spot3 != spot2 ) && (spot3 != spot1 ) && (spot3 != last))
 			{
 				a3.transform.position = six.transform.position;
-				tt = cc;
+				last = spot3;
 			}
 			else 
 			{
@@ -148,36 +148,36 @@ public class FactorOfTarget : MonoBehaviour
 			 
 			//4
 			GameObject a4 = Instantiate(Target) as GameObject;
-			int dd = Random.Range(1,7);
-			if ((dd == 1) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			int spot4 = Random.Range(1,7);
+			if ((spot4 == 1) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = one.transform.position;
-				tt = dd;
+				last = spot4;
 			}
-			else if ((dd == 2) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			else if ((spot4 == 2) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = two.transform.position;
-				tt = dd;
+				last = spot4;
 			}
-			else if ((dd == 3) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			else if ((spot4 == 3) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = three.transform.position;
-				tt = dd;
+				last = spot4;
 			} 
-			else if ((dd == 4) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			else if ((spot4 == 4) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = four.transform.position;
-				tt = dd;
+				last = spot4;
 			}
-			else if ((dd == 5) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			else if ((spot4 == 5) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = five.transform.position;
-				tt = dd;
+				last = spot4;
 			}
-			else if ((dd == 6) && (dd != cc) && (dd != bb ) && (dd != aa ) && (dd != tt))
+			else if ((spot4 == 6) && (spot4 != spot3) && (spot4 != spot2 ) && (spot4 != spot1 ) && (spot4 != last))
 			{
 				a4.transform.position = six.transform.position;
-				tt = dd;
+				last = spot4;
 			}
 			else 
 			{
