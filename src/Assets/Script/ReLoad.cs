@@ -5,14 +5,14 @@ public class ReLoad : MonoBehaviour
 {
 	void Start () 
 	{
-		StartCoroutine("Color");
+		StartCoroutine("Pulse");
 	}
 	public void StartChange ()
 	{
-		StartCoroutine("Color");
+		StartCoroutine("Pulse");
 	}
 
-	IEnumerator Color ()
+	IEnumerator Pulse ()
 	{
 		while (true)
 		{

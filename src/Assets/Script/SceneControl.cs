@@ -6,7 +6,7 @@ public class SceneControl : MonoBehaviour
 
 	public GameObject GameOver;
 	public GameObject GameScene;
-	private int waittime;
+	private int escTimes;
  	public tk2dUIItem share;
 	public tk2dUIItem fankui;
 
@@ -51,9 +51,9 @@ public class SceneControl : MonoBehaviour
 		if (Input.GetKeyUp (KeyCode.Escape)) //判断是否在这一帧内按下"esc"键（很重要的函数）
 		{
 			
-			waittime++;
+			escTimes++;
 			StartCoroutine("resetTimes");
-			if(waittime>=2)
+			if(escTimes>=2)
 			{
 				EasySDK.CallExit();
 			} 
@@ -63,6 +63,6 @@ public class SceneControl : MonoBehaviour
 	IEnumerator resetTimes ()
 	{
 		yield return new WaitForSeconds(2f);
-		waittime = 0;
+		escTimes = 0;
 	}
 }

@@ -7,10 +7,10 @@ public class StartButton : MonoBehaviour {
 	void Start () 
 	{
 		iTween.MoveTo(gameObject,iTween.Hash("path",iTweenPath.GetPath("startmove1"),"time",2f));
-		StartCoroutine("StartAniamtion");
+		StartCoroutine("StartAnimation");
 	}
 	
-	IEnumerator StartAniamtion() 
+	IEnumerator StartAnimation() 
 	{
 		yield return new WaitForSeconds(2f);
 		foreach(Transform child in transform)

@@ -42,7 +42,7 @@ public class Test : MonoBehaviour
 
 
 	
-	IEnumerator san () 
+	IEnumerator HideFog () 
 	{
 		yield return new WaitForSeconds(0.5f);
 		Fog.SetActive(false);
@@ -69,7 +69,7 @@ public class Test : MonoBehaviour
 						iTween.ShakePosition(Gun,new Vector3(0f,0.1f,0f), 0.2f);
 						Fog.SetActive(true);
 						Fog.GetComponent<tk2dSpriteAnimator>().Play("Fog");
-						StartCoroutine("san");
+						StartCoroutine("HideFog");
 					}
 				} else
 				{
